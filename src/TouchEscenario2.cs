@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Afternoon scene button. It posts ESCENARIOESCOGIDOTARDE so EstadoJuego records the choice, then
+/// swaps the backdrop material and grass texture.
+/// </summary>
+public class TouchEscenario2 : MonoBehaviour {
+
+    public GameObject Selected;
+    public GameObject PlaneAfternoon;
+    public GameObject Plane;
+    public Material DAY;
+    public Material AFTERNOON;
+    public Material NIGHT;
+    public Material GrassColor;
+    public Texture grass5b;
+    public Texture grass5b2;
+    public Texture grass5b3;
+
+    Renderer GameObjectRenderer;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    void OnMouseDown()
+    {
+        NotificationCenter.DefaultCenter().PostNotification(this, "ESCENARIOESCOGIDOTARDE");
+        Selected.transform.position = transform.position;
+        GetComponent<AudioSource>().Play();
+        GameObjectRenderer = Plane.GetComponent<Renderer>();
+        GameObjectRenderer.material = AFTERNOON;
+        // This changes the shared material, so every renderer using GrassColor shows the new
+        // grass.
+        GrassColor.SetTexture("_MainTex", grass5b2);
+        // This overrides the move above, so Selected ends on PlaneAfternoon.
+        Selected.transform.position = PlaneAfternoon.transform.position;
+
+    }
+}
