@@ -52,7 +52,7 @@ namespace UnityEngine
 			foreach (BoxCollider box in Host.Objects.SelectMany(o => o.GetComponents<BoxCollider>()).Where(b => b.enabled))
 			{
 				float t = Entry(ray, box.transform.position - box.size * 0.5f, box.transform.position + box.size * 0.5f);
-				if (t > nearest) continue;
+				if (t >= nearest) continue;
 				nearest = t;
 				hitInfo = new RaycastHit { collider = box, point = ray.origin + ray.direction * t, distance = t };
 			}
