@@ -100,6 +100,7 @@ public class Disparo : MonoBehaviour {
         rigidb.isKinematic = false;
         rigidb.AddForce(compXb * multiplicadorpotencia, compYa * multiplicadorpotencia, 0, ForceMode.Impulse);
         Turno turno = CBall.GetComponent<Turno>();
+        nuevoviento = turno.nuevoViento;
         turno.contador30 = 666;
         Contador.GetComponent<MeshRenderer>().enabled = false;
         ContadorShadow.GetComponent<MeshRenderer> ().enabled = false;
