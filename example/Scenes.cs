@@ -204,16 +204,16 @@ public static class Scenes
 		Button<Disparo>("botondisparo", -20, -32, -1);
 		Obj("botondisparo 1", 20, -32, -1);
 
-		GameObject contador = Text("Contador", 0, 34, "30", -1), sombra = Text("Contador Shadow", 0.3f, 33.7f, "30", -0.9f);
+		GameObject contador = Text("Contador", 0, 34, "", -1), sombra = Text("Contador Shadow", 0.3f, 33.7f, "", -0.9f);
 		contador.AddComponent<MeshRenderer>();
 		sombra.AddComponent<MeshRenderer>();
 		Text("MarcadorViento", 0, 28, "", -1);
 		Text("MarcadorViento Shadow", 0.3f, 27.7f, "", -0.9f);
 		Obj("Marcador", 0, 34).AddComponent<CargarMarcador>();
-		Text("ScoreP1", -60, 34, "0", -1);
-		Text("ScoreP1 Shadow", -59.7f, 33.7f, "0", -0.9f);
-		Text("ScoreP2", 60, 34, "0", -1);
-		Text("ScoreP2 Shadow", 60.3f, 33.7f, "0", -0.9f);
+		Text("ScoreP1", -60, 34, "", -1);
+		Text("ScoreP1 Shadow", -59.7f, 33.7f, "", -0.9f);
+		Text("ScoreP2", 60, 34, "", -1);
+		Text("ScoreP2 Shadow", 60.3f, 33.7f, "", -0.9f);
 		Explosion("ExpGroundanim", 0, 0);
 
 		GameObject pause = Obj("CameraPause", 0, 0, -5);
