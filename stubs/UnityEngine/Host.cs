@@ -50,7 +50,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours(o).ToList())
 			{
 				if (!b.awoken) { b.awoken = true; b.Call("Awake"); }
-				if (b.enabled && !o.destroyed) b.Call("OnEnable");
+				if (b.enabled) b.Call("OnEnable");
 			}
 			foreach (Transform child in o.transform.children.ToList()) Wake(child.gameObject);
 		}
@@ -94,12 +94,8 @@ namespace UnityEngine
 				if (filter == null || filter(b)) b.Call(message);
 		}
 
+		// Runs a coroutine up to its next wait.
 		internal static void RunCoroutine(MonoBehaviour owner, IEnumerator routine)
-		{
-			Step(owner, routine);
-		}
-
-		static void Step(MonoBehaviour owner, IEnumerator routine)
 		{
 			bool more;
 			try { more = routine.MoveNext(); }
@@ -122,9 +118,8 @@ namespace UnityEngine
 			foreach (var c in due)
 			{
 				coroutines.Remove(c);
-				if (c.owner != null && c.owner.gameObject.activeInHierarchy) Step(c.owner, c.routine);
+				if (c.owner != null && c.owner.gameObject.activeInHierarchy) RunCoroutine(c.owner, c.routine);
 			}
-			coroutines.RemoveAll(c => c.owner == null);
 			Input.Clear();
 			FlushDestroyed();
 			if (nextScene != null)
@@ -179,7 +174,7 @@ namespace UnityEngine
 		public static float time, deltaTime, timeScale = 1;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{

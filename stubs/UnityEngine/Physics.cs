@@ -37,7 +37,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public float distance;
 	}
 
 	public static class Physics
@@ -54,7 +53,7 @@ namespace UnityEngine
 				float t = Entry(ray, box.transform.position - box.size * 0.5f, box.transform.position + box.size * 0.5f);
 				if (t >= nearest) continue;
 				nearest = t;
-				hitInfo = new RaycastHit { collider = box, point = ray.origin + ray.direction * t, distance = t };
+				hitInfo = new RaycastHit { collider = box, point = ray.origin + ray.direction * t };
 			}
 			return hitInfo.collider != null;
 		}
