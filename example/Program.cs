@@ -64,11 +64,10 @@ public static class Game
 			Host.Frame(Step);
 		}
 		else if (w[0] == "wait" && numbers(1)) Frames(n[0]);
-		else if (w[0] == "hit" && w.Length == 5 && float.TryParse(w[3], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
-			&& float.TryParse(w[4], NumberStyles.Float, CultureInfo.InvariantCulture, out float y)
+		else if (w[0] == "hit" && w.Length == 5 && !float.IsNaN(n[2]) && !float.IsNaN(n[3])
 			&& GameObject.Find(w[1]) is GameObject a && a != null && GameObject.Find(w[2]) is GameObject b && b != null)
 		{
-			Host.Hit(a, b, new Vector3(x, y, a.transform.position.z));
+			Host.Hit(a, b, new Vector3(n[2], n[3], a.transform.position.z));
 			Host.Frame(Step);
 		}
 		else if (w[0] == "show") return Show();

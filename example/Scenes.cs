@@ -107,8 +107,9 @@ public static class Scenes
 	static GameObject Explosion(string name, float x, float y, GameObject parent = null)
 	{
 		GameObject o = Obj(name, x, y, -1, parent);
-		o.AddComponent<MeshRenderer>().material = Mat(name);
-		o.GetComponent<MeshRenderer>().enabled = false;
+		MeshRenderer renderer = o.AddComponent<MeshRenderer>();
+		renderer.material = Mat(name);
+		renderer.enabled = false;
 		o.AddComponent<AnimatedSprite>().enabled = false;
 		return o;
 	}
