@@ -18,6 +18,7 @@ public class InicializarCannonR : MonoBehaviour {
 	void Start () {
         RightCannon = GameObject.Find("RightCannon");
         originalposition = rb.position;
+        originalrotation = tf.rotation;
         rb.GetComponent<Rigidbody>();
         rb.velocity = new Vector3(0f, -100f, 0f);
         Debug.Log("La velocidad es " + rb.velocity);

@@ -50,6 +50,7 @@ public class GameSceneTests : Play
 		Assert.Equal(new Vector3(41, -18, 0), Pos("RightCannon"));
 		Assert.False(Get<BoxCollider>("LCannonDrop").enabled);
 		Assert.Equal(Vector3.zero, Get<Rigidbody>("RCannonDrop").velocity);
+		Assert.Equal((Quaternion.identity, Quaternion.identity), (Get<Transform>("LCannonDrop").rotation, Get<Transform>("RCannonDrop").rotation));
 	}
 
 	[Fact]
