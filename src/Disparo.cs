@@ -149,7 +149,7 @@ public class Disparo : MonoBehaviour {
             Apuntar apuntar = MiraCompleta.GetComponent<Apuntar>();
             potenciaC = apuntar.c;
             if (potenciaC < 15) {
-                potenciaC = 20;
+                potenciaC = 15;
             }
             compXb = (potenciaC * Mathf.Cos(angulo * Mathf.Deg2Rad));
             compYa = (potenciaC * Mathf.Sin(angulo * Mathf.Deg2Rad));

@@ -93,7 +93,7 @@ public class GameSceneTests : Play
 		Aim(-36.6f, -5);
 		Click("botondisparo");
 		AssertVector(Pos("LCannon").x, Pos("LCannon").y, Pos("CBall"));
-		AssertLaunch("LCannon", 20, 1);
+		AssertLaunch("LCannon", 15, 1);
 		Assert.False(Shown("botondisparo") || Get<BoxCollider>("botondisparo").enabled || Shown("Mira") || Shown("indicadorpotencia"));
 		float speed = Ball.velocity.x, wind = Turno.nuevoViento.x;
 		Run("wait 1.1");
