@@ -224,7 +224,7 @@ public class Apuntar : MonoBehaviour
 				rotacionA = rotacionB;
 				indicador.transform.position += new Vector3(0,0,-1);
 			}
-			else if(turno.TurnoJugador2)
+			else if(turno.TurnoJugador2 && EstadoJuego.estadoJuego.gametype == 0)
 			{
 				isLerpingR = true;
 				timeStartedLerping = Time.time;

@@ -82,8 +82,9 @@ public class GameSceneTests : Play
 		Start(gametype == 0 ? "BotonPlay1v2" : "BotonPlay1vCPU");
 		Click("botondisparo");
 		Land();
+		Vector3 aim = Pos("indicadorpotencia");
 		Run("drag " + Screen(40, -10) + " " + Screen(30, 0));
-		AssertVector(gametype == 0 ? 30 : 40, gametype == 0 ? 0 : -10, Pos("indicadorpotencia"));
+		AssertVector(gametype == 0 ? 30 : aim.x, gametype == 0 ? 0 : aim.y, Pos("indicadorpotencia"));
 	}
 
 	[Fact]
