@@ -202,7 +202,7 @@ public class Apuntar : MonoBehaviour
 				b = posicionnuevaL.x - posicioninicial.x;
 				alfaR = Mathf.Atan(a/b);
 				alfa = 180 * Mathf.Atan (a/b) / Mathf.PI;
-				c = a/Mathf.Sin(alfaR);
+				c = a == 0 ? b : a/Mathf.Sin(alfaR);
 				Debug.Log("Valores: a=" + a + ", b=" + b + ", c=" + c + ", alfa=" + alfa);
 				// rotation.z is a quaternion component in [-1, 1], not degrees. Its sign together
 				// with alfa decides whether 90 is subtracted.
@@ -236,7 +236,7 @@ public class Apuntar : MonoBehaviour
 				b = -(posicionnuevaR.x - posicioninicialR.x);
 				alfaR = Mathf.Atan(a/b);
 				alfa = 180 * Mathf.Atan (a/b) / Mathf.PI;
-				c = a/Mathf.Sin(alfaR);
+				c = a == 0 ? b : a/Mathf.Sin(alfaR);
 				Debug.Log("Valores: a=" + a + ", b=" + b + ", c=" + c + ", alfa=" + alfa);
 				
 				if(rightcannon.transform.rotation.z + alfa > 0)

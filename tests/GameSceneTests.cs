@@ -63,6 +63,8 @@ public class GameSceneTests : Play
 		Assert.Equal(14.142f, apuntar.c, 2);
 		// The start rotation's quaternion z is added to alfa, as the code does.
 		Assert.Equal(315 + Mathf.Sin(135 * Mathf.Deg2Rad), Get<Transform>("LCannon").rotation.eulerAngles.z, 2);
+		Aim(-36.6f, -15);
+		Assert.Equal(10, apuntar.c, 2);
 	}
 
 	[Fact]
