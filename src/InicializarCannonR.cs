@@ -19,7 +19,6 @@ public class InicializarCannonR : MonoBehaviour {
         RightCannon = GameObject.Find("RightCannon");
         originalposition = rb.position;
         originalrotation = tf.rotation;
-        rb.GetComponent<Rigidbody>();
         rb.velocity = new Vector3(0f, -100f, 0f);
         Debug.Log("La velocidad es " + rb.velocity);
 	}
@@ -39,16 +38,13 @@ public class InicializarCannonR : MonoBehaviour {
             rb.drag = 0;
             rb.angularDrag = 0;
         }
-        tf.GetComponent<Transform>();
         rb.isKinematic = true;
         tf.rotation = originalrotation;
         rb.velocity = Vector3.zero;
-        rb.velocity = new Vector3(0f, 0f, 0f);
         rb.angularVelocity = Vector3.zero;
         rb.drag = 30;
         rb.angularDrag = 30f;
         rb.Sleep();
-        tf.rotation = originalrotation;
         // RightCannon is left under physics for one second after the move so it can settle, and is
         // then locked again.
         RightCannon.GetComponent<Rigidbody>().isKinematic = false;
