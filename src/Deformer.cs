@@ -62,9 +62,6 @@ public class Deformer : MonoBehaviour
             if (other.contacts.Length > 0)
             {   
                 CBall.GetComponent<AudioSource>().Play();
-                ContactPoint contact = other.contacts[0];
-                Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
-                Vector3 pos = contact.point;
                 // Making the ball kinematic and putting it to sleep stops it from bouncing on
                 // while the terrain is dented.
                 rigidb.isKinematic = true;
@@ -76,7 +73,6 @@ public class Deformer : MonoBehaviour
             {
                 CBall.GetComponent<AudioSource>().Play();
                 Vector3 pos = CBall.transform.position + new Vector3(0f, 0f, -0.5f);
-                Quaternion rot = CBall.transform.rotation;
                 rigidb.isKinematic = true;
                 rigidb.Sleep();
                 colPosition = transform.TransformPoint( pos );

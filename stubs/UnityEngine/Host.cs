@@ -150,7 +150,7 @@ namespace UnityEngine
 		public static void Hit(GameObject moving, GameObject other, Vector3 point)
 		{
 			moving.transform.position = point;
-			ContactPoint[] contacts = { new ContactPoint { point = point, normal = Vector3.up } };
+			ContactPoint[] contacts = { new ContactPoint { point = point } };
 			foreach (MonoBehaviour b in Behaviours(moving).ToList()) b.Call("OnCollisionEnter", new Collision { gameObject = other, contacts = contacts });
 			foreach (MonoBehaviour b in Behaviours(other).ToList()) b.Call("OnCollisionEnter", new Collision { gameObject = moving, contacts = contacts });
 		}

@@ -101,7 +101,7 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Vector3 point, normal;
+		public Vector3 point;
 	}
 
 	public enum ForceMode { Acceleration, Impulse }
